@@ -129,6 +129,7 @@ public class TimeController : MonoBehaviour {
 			}
 		}
 		if (timeToCompleteLevel >= 0 && !isGamePaused){
+			timeToCompleteLevel-=Time.deltaTime;
 		}
 		// The police countdown runs only after enemyDetector.isPoliceActivated is set, and it
 		// stops once it drops below zero.

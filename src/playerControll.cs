@@ -126,6 +126,7 @@ public class playerControll : MonoBehaviour {
             gameObject.SetActive(false);
             joyStick.SetActive(false);
             carCharacter.SetActive(true);
+            TimeController.isCar = true;
             GameObject.FindWithTag("MainCamera").GetComponent<Camera>().enabled = false;
             // The car stays kinematic until entered so it does not roll around before the player
             // gets in.
