@@ -3,7 +3,7 @@ using Xunit;
 
 public class PlayerTests
 {
-    static playerControll Player()
+    internal static playerControll Player()
     {
         playerControll p = Scene.Add<playerControll>("Player");
         p.gameObject.AddComponent<CharacterController>();
@@ -15,7 +15,7 @@ public class PlayerTests
         return p;
     }
 
-    static void Hit(Component c, Collider other) { c.SendMessageUpwards("OnControllerColliderHit", new ControllerColliderHit(other)); }
+    internal static void Hit(Component c, Collider other) { c.SendMessageUpwards("OnControllerColliderHit", new ControllerColliderHit(other)); }
 
     [Fact]
     public void GunShopFreezesPlayerAndPickedGunScalesThenHandsBack()
@@ -51,6 +51,28 @@ public class PlayerTests
     }
 
     [Fact]
+    public void SniperCharacterAndHeliButtonsSwitchModes()
+    {
+        Scene.New(6);
+        TimeController t = Scene.Add<TimeController>("Main Camera");
+        Scene.At(t.sniperY, 1, 8, 1);
+        Scene.Hide(t.sniperUI, t.Btn_Character, t.sniper, t.heli, t.joy1, t.joy2);
+        t.btn_Sniper();
+        Assert.True(TimeController.sniperIsOn && TimeController.isSniper && t.sniperUI.activeSelf && t.Btn_Character.activeSelf && t.sniper.activeSelf);
+        Assert.False(t.Btn_Sniper.activeSelf || t.Character.activeSelf || t.joyStick.activeSelf);
+        Assert.Equal(new Vector3(1, 8, 1), t.sniper.transform.position);
+        t.btn_Chracter();
+        Assert.False(TimeController.sniperIsOn || TimeController.isSniper || t.sniperUI.activeSelf || t.Btn_Character.activeSelf || t.sniper.activeSelf);
+        Assert.True(t.Btn_Sniper.activeSelf && t.Character.activeSelf && t.joyStick.activeSelf);
+        t.btn_heli();
+        Assert.True(TimeController.isHeli && t.heli.activeSelf && t.joy1.activeSelf && t.joy2.activeSelf);
+        Assert.False(t.Btn_Character.activeSelf || t.sniper.activeSelf);
+        t.btn_heliSniper();
+        Assert.False(TimeController.isHeli || t.joy1.activeSelf || t.joy2.activeSelf || t.Btn_Sniper.activeSelf);
+        Assert.True(TimeController.isSniper && t.sniperUI.activeSelf && t.sniper.activeSelf && t.Btn_Character.activeSelf);
+    }
+
+    [Fact]
     public void EnterCarThenLeaveIt()
     {
         Scene.New(4);
@@ -82,7 +104,7 @@ public class PlayerTests
     }
 
     // The car in play, with its smoke (child 1) and blast (child 2), and its collision script.
-    static VehicleCollisionDetecter Car(int lives)
+    internal static VehicleCollisionDetecter Car(int lives)
     {
         VehicleCollisionDetecter v = Scene.Add<VehicleCollisionDetecter>("car");
         v.gameObject.AddComponent<AudioSource>();
@@ -97,7 +119,7 @@ public class PlayerTests
         return v;
     }
 
-    static void Crash(Component car, Collider other) { car.SendMessageUpwards("OnCollisionEnter", new Collision(other)); }
+    internal static void Crash(Component car, Collider other) { car.SendMessageUpwards("OnCollisionEnter", new Collision(other)); }
 
     [Fact]
     public void CarHitsCostLivesAndHandleTrafficAndPedestrians()

@@ -184,7 +184,7 @@ public class WorldTests
         Assert.True(second);
     }
 
-    static cuberorate Thrower(int grenades)
+    internal static cuberorate Thrower(int grenades)
     {
         Scene.New(4);
         cuberorate c = Scene.Add<cuberorate>("thrower");
