@@ -78,7 +78,7 @@ public class WorldTests
         playerhealth.Enemycounter = 5;
         Host.Frames(1);
         Assert.False(a.enemy6.GetComponent<charterscript2>().enabled || a.enemy7.GetComponent<charterscript2>().enabled);
-        Assert.True(a.enemy7.GetComponent<charterstop>().enabled);
+        Assert.True(a.enemy6.GetComponent<charterstop>().enabled && a.enemy7.GetComponent<charterstop>().enabled);
         Assert.Equal("run", a.enemy6.GetComponent<Animation>().playing);
     }
 
