@@ -117,6 +117,7 @@ public class GameDialogs : MonoBehaviour
 			            }
 			            if (hit.collider.gameObject.name == "home") {
 							AudioListener.volume = 1;
+							playerControll.gunCanSelectable = false ;
 							Application.LoadLevel (0);
 						}
 			        }
@@ -238,7 +239,7 @@ public class GameDialogs : MonoBehaviour
 					if (!TimeController.isSniper) {
 						fighter.GetComponent<RadarSystem>().enabled=a;
 						racepad.SetActive (a);
-						if (Application.loadedLevel == 3) {
+						if (Application.loadedLevel == 3 || Application.loadedLevel == 8 || Application.loadedLevel == 13) {
 							btn_Punch.SetActive (a);
 						} else {
 							// The sniper button comes back only if a gun was picked.
@@ -302,18 +303,24 @@ public class GameDialogs : MonoBehaviour
 		}
 		public void Btn_Main ()
 		{
+			AudioListener.volume = 1;
+			playerControll.gunCanSelectable = false ;
 			Application.LoadLevel (0);
 		}
 		
 		public void Btn_Restart ()
 		{
 			restartcar=true;
+				AudioListener.volume = 1;
+				playerControll.gunCanSelectable = false ;
 				Application.LoadLevel (Application.loadedLevel);
 				loading.SetActive (true);
 		}
 		
 		public void Btn_Next ()
 		{
+				AudioListener.volume = 1;
+				playerControll.gunCanSelectable = false ;
 				Application.LoadLevel (2);
 				print ("Application");
 		}
@@ -322,6 +329,7 @@ public class GameDialogs : MonoBehaviour
 					Dia_Paused (false);
 					TimeController.isGamePaused = false;
 					Time.timeScale = 1;
+					AudioListener.volume = 1;
 				}
 		
 		IEnumerator Delay() {

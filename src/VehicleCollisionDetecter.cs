@@ -19,8 +19,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 	/// </summary>
 	private bool isCollided;
 	/// <summary>
-	/// Holds the index of the last traffic car hit. A second hit within 3 seconds overwrites it
-	/// before the first coroutine reads it.
+	/// Holds the index of the last traffic car hit; each coroutine is handed its own copy.
 	/// </summary>
 	int tag;
 	AudioSource audio;
@@ -128,7 +127,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 			// addCharterScripttoTraficCar.
 			tag = col.collider.GetComponentInParent<charterscript2> ().tag;          // to generate index for traffic cars and add character script after 3 seconds 
 			print ("trafic car collided" +tag);
-			StartCoroutine ("addCharterScripttoTraficCar");							// this adds character script to traffic cars. giving them autopilot
+			StartCoroutine (addCharterScripttoTraficCar (tag));							// this adds character script to traffic cars. giving them autopilot
 		} else if(col.collider.tag == "ene1" || col.collider.tag == "ene2" ||col.collider.tag == "ene3" || col.collider.tag == "ene4") { // to manage collison with pedestrians
 			print ("pedestrian collided ==   "+col.collider.tag);
 			playerhealth.Enemycounter ++;											// enemy counting manage for mission 2
@@ -274,7 +273,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 
 	}
 
-	IEnumerator addCharterScripttoTraficCar(){
+	IEnumerator addCharterScripttoTraficCar(int tag){
 
 		yield return new WaitForSeconds (3);
 		// tag must be between 1 and traficCars.Length. The field defaults to an empty array, so

@@ -8,9 +8,9 @@ public GameObject chunks;
 
 public AudioClip blast;
 	// Use this for initialization
-	public static bool chunkstart = false;
+	public bool chunkstart = false;
 	/// <summary>
-	/// These static flags are shared by every grenade, so starting a new one resets them for all.
+	/// geernadestart is shared by every grenade; chunkstart is each grenade's own.
 	/// </summary>
 	void Start () {
 	geernadestart = false;

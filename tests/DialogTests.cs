@@ -62,7 +62,7 @@ public class DialogTests
     [Fact]
     public void PauseHidesControlsAndResumeRestoresThem()
     {
-        GameDialogs d = Scene.Dialogs(3);
+        GameDialogs d = Scene.Dialogs(8);
         TimeController t = Scene.Timer(d);
         Scene.Button(t.buttonPaused, 0);
         GameObject resume = Scene.Button(new GameObject("Button_resume"), 2);
@@ -77,6 +77,9 @@ public class DialogTests
         Assert.False(d.paused.activeSelf || d.allBG.activeSelf || TimeController.isGamePaused);
         Assert.True(d.racepad.activeSelf && d.btn_Punch.activeSelf && d.gearpad.activeSelf && d.fighter.GetComponent<RadarSystem>().enabled);
         Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
+        Scene.Click(t.buttonPaused);
+        d.Btn_Resume();
         Assert.Equal(1, AudioListener.volume);
     }
 
@@ -115,15 +118,21 @@ public class DialogTests
         foreach ((string name, int level) in new[] { ("Button_restart", 7), ("Button_main", 0), ("Button_next", 8), ("home", 0) })
         {
             Level7();
+            playerControll.gunCanSelectable = true;
             Scene.Click(Scene.Button(new GameObject(name), 0));
             Assert.Equal(level, loaded);
+            Assert.False(playerControll.gunCanSelectable);
         }
         foreach ((System.Action<GameDialogs> call, int level) in new (System.Action<GameDialogs>, int)[] { (d => d.Btn_Main(), 0), (d => d.Btn_Restart(), 7), (d => d.Btn_Next(), 2) })
         {
             GameDialogs d = Level7();
             Scene.Hide(d.loading);
+            playerControll.gunCanSelectable = true;
+            AudioListener.volume = 0;
             call(d);
             Assert.Equal(level == 7, d.loading.activeSelf);
+            Assert.False(playerControll.gunCanSelectable);
+            Assert.Equal(1, AudioListener.volume);
             Host.Frames(1);
             Assert.Equal(level, loaded);
         }

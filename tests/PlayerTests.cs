@@ -128,20 +128,27 @@ public class PlayerTests
         VehicleCollisionDetecter v = Car(5);
         Crash(v, Scene.Box("ground"));
         Crash(v, Scene.Box("parkref"));
-        Crash(v, Scene.Box("wall"));
+        v.traficCars = new[] { new GameObject("traffic"), new GameObject("traffic") };
+        charterscript2[] drive = new charterscript2[2];
+        Collider[] body = new Collider[2];
+        for (int i = 0; i < 2; i++)
+        {
+            (drive[i] = v.traficCars[i].AddComponent<charterscript2>()).tag = i + 1;
+            body[i] = Scene.At(new GameObject("body") { tag = "car" }, 0, 0, 0, v.traficCars[i]).AddComponent<BoxCollider>();
+        }
+        Scene.Hide(v.traficCars);
+        Crash(v, body[0]);
         Assert.False(v.playerLife[4].activeSelf);
         Assert.True(v.playerLife[3].activeSelf);
         Assert.Equal(4, TimeController.carLife);
-
-        GameObject traffic = new GameObject("traffic");
-        traffic.AddComponent<charterscript2>().tag = 1;
-        v.traficCars = new[] { traffic };
-        Collider body = Scene.At(new GameObject("body") { tag = "car" }, 0, 0, 0, traffic).AddComponent<BoxCollider>();
-        Scene.Hide(traffic);
-        Crash(v, body);
-        Assert.False(traffic.GetComponent<charterscript2>().enabled);
-        Host.Frames(31);
-        Assert.True(traffic.GetComponent<charterscript2>().enabled);
+        Host.Frames(10);
+        Crash(v, body[1]);
+        Assert.False(drive[0].enabled || drive[1].enabled);
+        Host.Frames(21);
+        Assert.True(drive[0].enabled);
+        Assert.False(drive[1].enabled);
+        Host.Frames(10);
+        Assert.True(drive[1].enabled);
 
         playerhealth.Enemycounter = enemyDetector.enemyCounter = 0;
         Collider walker = Scene.Box("ene1");

@@ -211,15 +211,24 @@ public class WorldTests
         GameObject thrown = c.clone;
         Assert.Equal(new Vector3(1, 5, 1), thrown.transform.position);
         gernatee grenade = thrown.GetComponent<gernatee>();
-        Host.Frames(14);
+        Host.Frames(5);
+        c.SendMessageUpwards("gernade");
+        gernatee second = c.clone.GetComponent<gernatee>();
+        Host.Frames(9);
         Assert.Null(grenade.clone);
         Host.Frames(1);
         Assert.NotNull(grenade.clone);
         Assert.Same(grenade.blast, thrown.GetComponent<AudioSource>().played);
-        Host.Frames(14);
+        GameObject chunks = grenade.clone;
+        Host.Frames(6);
+        Assert.Same(chunks, grenade.clone);
+        Assert.NotNull(second.clone);
+        Host.Frames(8);
         Assert.True(thrown.activeSelf);
         Host.Frames(1);
         Assert.False(thrown.activeSelf);
+        Host.Frames(6);
+        Assert.False(second.gameObject.activeSelf);
     }
 
     [Fact]
