@@ -25,10 +25,10 @@ public class FailureBar : MonoBehaviour {
         { 
             this.transform.localScale += new Vector3(-0.0003f, 0, 0);
         }
-        // Stays true after reaching zero, so a new coroutine starts every frame until timeScale 0
-        // stops the wait.
-        if (this.transform.localScale.x <= 0) { 
+        // barstop makes the failure start once, though the width stays at zero.
+        if (this.transform.localScale.x <= 0 && !barstop) { 
             playerHealth = false;
+            barstop = true;
             StartCoroutine("lvlfailed");
         }
     }

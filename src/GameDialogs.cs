@@ -50,10 +50,10 @@ public class GameDialogs : MonoBehaviour
 				if (Input.GetMouseButtonDown (0)) {        
 					if (Physics.Raycast (ray, out hit)) {
 						if (hit.collider.gameObject.name == "Button_refill") {
-					       HealthBar.gamepaused=false;
-							// Dia_refill sets timeScale to 0 even when hiding, so the resume to 1
-							// must come after it.
+							// Dia_refill sets timeScale to 0 and gamepaused even when hiding, so the
+							// resume must come after it.
 							Dia_refill (false);
+					       HealthBar.gamepaused=false;
 							Time.timeScale = 1;
 						    refillChecker = true;
 							print("refill");

@@ -57,7 +57,8 @@ public class TimeController : MonoBehaviour {
 		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed ();
 	}
 	void Update(){
-		if (heliIsCrashed) {
+		if (heliIsCrashed && !isTimeOver) {
+			isTimeOver = true;
 			StartCoroutine(Dai_Fail());
 		}
 		if(playerControll.gunCanSelectable&&!gunButtonHandler){
@@ -137,7 +138,7 @@ public class TimeController : MonoBehaviour {
 			timeToActivatePolice-=Time.deltaTime;
 		}
 		// isTimeOver makes sure the failure dialog is shown only once, even though Update keeps
-		// running.
+		// running; a heli crash sets it too.
 		if(timeToCompleteLevel < 0 && !isTimeOver){
 			maincamera.GetComponent<GameDialogs>().Dia_Failed();
 			isTimeOver = true;

@@ -14,8 +14,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 	public int lifeCount;
 	public Material grayMaterial;
 	/// <summary>
-	/// Set true only when the final life is lost, so a failed car takes no further damage until
-	/// OnCollisionExit clears it.
+	/// Set true only when the final life is lost, so a failed car takes no further damage.
 	/// </summary>
 	private bool isCollided;
 	/// <summary>
@@ -74,10 +73,10 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 
 
 	void OnCollisionExit(Collision col) {
-		if (col.collider.tag != "ground") {
+		if (col.collider.tag != "ground" && lifeCount > 1) {
 			print ("its not....");
-			// Leaving any collider except "ground" re-arms damage, including the one that caused
-			// the last hit.
+			// Leaving any collider except "ground" re-arms damage while lives are left; a wrecked
+			// car stays wrecked.
 			isCollided = false;
 		}
 	}
@@ -150,7 +149,8 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 			GameObject.Find ("polySurface785").GetComponent<heliSmallFanRotate> ().enabled = false;
 
 			carPicker.selectedCar.transform.GetChild (2).gameObject.SetActive (true);   // to destroy car object
-				StartCoroutine ("levelFailed");
+				// On the last life the damage block above has already started it.
+				if (!isCollided) StartCoroutine ("levelFailed");
 				
 				
 		} 

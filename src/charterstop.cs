@@ -118,7 +118,7 @@ public class charterstop : MonoBehaviour
 										counter++;
 								}
 
-						} else if (isComplete == true && Vector3.Distance (Targets [counter].transform.position, this.transform.position) < 0.1f) {
+						} else if (isComplete == true && counter > 0 && Vector3.Distance (Targets [counter].transform.position, this.transform.position) < 0.1f) {
 								counter--;
 								if (counter == 0) {
 										isComplete = false;

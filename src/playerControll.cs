@@ -18,17 +18,18 @@ public class playerControll : MonoBehaviour {
     public GameObject btn_gun1, btn_gun2, btn_gun3,gunDetails;
     public GameObject playerIndi,playerIndi2;
     /// <summary>
-    /// Stays static so it carries over between instances; it is set one second after reaching the
-    /// gun shop and blocks reopening the shop.
+    /// Set one second after reaching the gun shop, it blocks reopening the shop; Start clears it
+    /// for each level.
     /// </summary>
     public static bool gunCanSelectable;
     // Use this for initialization
     public static bool puaseHandler = true;
 	void Start () 
     {
-        // Statics outlive a scene load, so both are reset here; gunSelected 0 means no pending gun
+        // Statics outlive a scene load, so they are reset here; gunSelected 0 means no pending gun
         // animation.
         puaseHandler = true;
+        gunCanSelectable = false;
         TimeController.gunSelected = 0;
     }
 

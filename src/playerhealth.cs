@@ -93,11 +93,10 @@ public class playerhealth : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// Setting Magzine to 1 together with checking makes this branch fire once. From then on
-		// the display shows 1, not 0.
+		// checking makes this branch fire once; the display then shows 0.
 		if (Magzine <= 0 && !checking) 
 		{
-			Magzine = 1;
+			Magzine = 0;
 			bullet.text = "0";
 			bulletfinish.text = "You have used all the Bullets.";
 			StartCoroutine("lvlfailed");
@@ -109,10 +108,11 @@ public class playerhealth : MonoBehaviour {
 		// deltaTime.
 		timehealth = timehealth+CharterScript.timeSpawn;
 		tm_enemy.text = Enemycounter.ToString();
-		// This starts a new lvlfailed coroutine on every frame that HealthBar.barstop stays true.
-		if(HealthBar.barstop)
+		// checking makes lvlfailed start once, though HealthBar.barstop stays true.
+		if(HealthBar.barstop && !checking)
 		{
 			StartCoroutine("lvlfailed");
+			checking = true;
 		}
 
 		// Each listed scene needs 4 kills, except 14 and 16, which show the bike at 4 kills and
@@ -121,74 +121,73 @@ public class playerhealth : MonoBehaviour {
 		{
 			if(Enemycounter >= 4)
 			{ 
+				// complete makes lvlcomplete start once, though the kill count stays at the target.
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-			// This runs every frame while the kill count is at least the target, so several
-			// lvlcomplete coroutines stack up during their 2 s wait.
-			StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 5)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 6)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 7)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 if(Application.loadedLevel == 9)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 10)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 11)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 12)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 14)
@@ -199,18 +198,18 @@ if(Application.loadedLevel == 9)
 			}
 			if(Enemycounter >= 7)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "7";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 15)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 16)
@@ -221,18 +220,18 @@ if(Application.loadedLevel == 9)
 			}
 			if(Enemycounter >= 7)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "7";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		if(Application.loadedLevel == 17)
 		{
 			if(Enemycounter >= 4)
 			{ 
+				if(!complete) StartCoroutine("lvlcomplete");
 				complete = true;
 				tm_enemy.text = "4";
-				StartCoroutine("lvlcomplete");
 			}
 		}
 		

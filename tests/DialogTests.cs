@@ -152,6 +152,7 @@ public class DialogTests
         Assert.False(d.refill.activeSelf);
         Assert.Equal(1, Time.timeScale);
         Assert.True(GameDialogs.refillChecker);
+        Assert.False(HealthBar.gamepaused);
     }
 
     [Fact]

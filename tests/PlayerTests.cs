@@ -26,7 +26,7 @@ public class PlayerTests
         Scene.Button(t.btn_gun2, 2);
         Scene.Button(t.btn_gun3, 4);
         playerControll p = Player();
-        playerControll.gunCanSelectable = false;
+        playerControll.gunCanSelectable = true;
         Host.Frames(1);
         Scene.Hide(p.btn_gun1, p.gunDetails, p.btn_Sniper);
         Collider shop = Scene.Box("gunShopDes");
@@ -262,5 +262,8 @@ public class PlayerTests
         Assert.Equal("7", h.tm_enemy.text);
         Assert.True(d.success.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        Time.timeScale = 1;
+        Host.Frames(21);
+        Assert.Equal(100, PlayerPrefs.GetInt("myCash"));
     }
 }

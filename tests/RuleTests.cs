@@ -53,7 +53,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void LastCarLifeBlastsAndTakesNoMoreUntilTheCarLeavesTheWall()
+    public void LastCarLifeBlastsOnceAndTheWreckTakesNoMoreHits()
     {
         Scene.Dialogs(4);
         VehicleCollisionDetecter v = PlayerTests.Car(1);
@@ -69,8 +69,8 @@ public class RuleTests
         Assert.True(v.playerLife[0].activeSelf);
         v.SendMessageUpwards("OnCollisionExit", new Collision(wall));
         PlayerTests.Crash(v, wall);
-        Assert.True(blast.activeSelf);
-        Assert.Equal(1, v.lifeCount);
+        Assert.False(blast.activeSelf);
+        Assert.True(v.playerLife[0].activeSelf);
     }
 
     [Fact]
@@ -92,25 +92,25 @@ public class RuleTests
     }
 
     [Fact]
-    public void EmptyMagazineFailsOnceAndADeadPlayerFails()
+    public void EmptyMagazineAndADeadPlayerEachFailOnce()
     {
-        GameDialogs d = Scene.Dialogs(4);
-        playerhealth h = Scene.Add<playerhealth>("player");
-        h.maincamera = d.gameObject;
-        HealthBar.barstop = false;
-        Scene.Hide(d.failed);
-        Host.Frames(1);
-        Assert.Equal("You have used all the Bullets.", h.bulletfinish.text);
-        Host.Frames(2);
-        Assert.True(d.failed.activeSelf);
-        Scene.Hide(d.failed);
-        Time.timeScale = 1;
-        playerhealth.Magzine = 0;
-        Host.Frames(3);
-        Assert.False(d.failed.activeSelf);
-        HealthBar.barstop = true;
-        Host.Frames(3);
-        Assert.True(d.failed.activeSelf);
+        foreach (bool dead in new[] { false, true })
+        {
+            GameDialogs d = Scene.Dialogs(4);
+            playerhealth h = Scene.Add<playerhealth>("player");
+            h.maincamera = d.gameObject;
+            h.BulletMagnizine = dead ? 10 : 0;
+            HealthBar.barstop = dead;
+            Scene.Hide(d.failed);
+            Host.Frames(3);
+            Assert.True(d.failed.activeSelf);
+            Assert.Equal(dead ? null : "You have used all the Bullets.", h.bulletfinish.text);
+            Scene.Hide(d.failed);
+            Time.timeScale = 1;
+            playerhealth.Magzine = 0;
+            Host.Frames(3);
+            Assert.False(d.failed.activeSelf);
+        }
     }
 
     [Fact]

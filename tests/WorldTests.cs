@@ -48,6 +48,10 @@ public class WorldTests
         Host.Frames(2);
         Assert.True(d.failed.activeSelf);
         Assert.Equal(0, Time.timeScale);
+        Scene.Hide(d.failed);
+        Time.timeScale = 1;
+        Host.Frames(3);
+        Assert.False(d.failed.activeSelf);
     }
 
     // An enemy on a route, with the scripts that attack swaps.
@@ -89,6 +93,7 @@ public class WorldTests
         charterscript2 walker = new GameObject("walker").AddComponent<charterscript2>();
         walker.speed = 5;
         walker.pathsGiven = Scene.Route(new Vector3(0, 0, 1), new Vector3(0, 0, 2));
+        Scene.Add<charterstop>("lone").pathsGiven = Scene.Route(new Vector3(0, 0, 0));
         Host.Frames(4);
         Assert.Equal(new Vector3(0, 0, 2), walker.transform.position);
         Facing(Vector3.forward, walker);
