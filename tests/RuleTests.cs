@@ -70,7 +70,7 @@ public class RuleTests
         v.SendMessageUpwards("OnCollisionExit", new Collision(wall));
         PlayerTests.Crash(v, wall);
         Assert.False(blast.activeSelf);
-        Assert.True(v.playerLife[0].activeSelf);
+        Assert.Equal(1, v.lifeCount);
     }
 
     [Fact]
