@@ -20,7 +20,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 	/// <summary>
 	/// Holds the index of the last traffic car hit; each coroutine is handed its own copy.
 	/// </summary>
-	int tag;
+	int trafficCarNumber;
 	AudioSource audio;
 	public AudioClip deathSound;
 
@@ -124,9 +124,9 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 			col.transform.GetComponentInParent<charterscript2>().enabled = false;   // for disabling charcter script
 			// Read as a 1-based index: tag 1 re-enables traficCars[0] in
 			// addCharterScripttoTraficCar.
-			tag = col.collider.GetComponentInParent<charterscript2> ().tag;          // to generate index for traffic cars and add character script after 3 seconds 
-			print ("trafic car collided" +tag);
-			StartCoroutine (addCharterScripttoTraficCar (tag));							// this adds character script to traffic cars. giving them autopilot
+			trafficCarNumber = col.collider.GetComponentInParent<charterscript2> ().tag;          // to generate index for traffic cars and add character script after 3 seconds 
+			print ("trafic car collided" +trafficCarNumber);
+			StartCoroutine (addCharterScripttoTraficCar (trafficCarNumber));							// this adds character script to traffic cars. giving them autopilot
 		} else if(col.collider.tag == "ene1" || col.collider.tag == "ene2" ||col.collider.tag == "ene3" || col.collider.tag == "ene4") { // to manage collison with pedestrians
 			print ("pedestrian collided ==   "+col.collider.tag);
 			playerhealth.Enemycounter ++;											// enemy counting manage for mission 2
@@ -160,7 +160,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 	// this function manages when everything is done and car is parked
 
 	void OnTriggerEnter(Collider col){
-		if (col.GetComponent<Collider> ().tag == "carDes") {
+		if (col.tag == "carDes") {
 			// targetCounter moves from 1 to 2 without a gun and from 1 to 3 with one.
 			// gunIsSelected is read here, before it is set further down.
 			if (targetpod1.targetCounter == 1 && TimeController.gunIsSelected == false) {
@@ -200,7 +200,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 			// After this, carDestination is inactive and Find cannot reach it again.
 			GameObject.Find ("carDestination").SetActive (false);            
 			gameObject.GetComponent<Rigidbody> ().isKinematic = true;
-			player.transform.position = new Vector3 (playerCube.transform.position.x,playerCube.transform.position.y,playerCube.transform.position.z);
+			player.transform.position = playerCube.transform.position;
 			joyStick.SetActive (true);
 			carCharacter.SetActive (false);
 			player.SetActive (true);
@@ -212,12 +212,12 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 			handBrake.GetComponent<Image> ().enabled = false;
 			right.GetComponent<Image> ().enabled = false;
 			left.GetComponent<Image> ().enabled = false;
-		} else if(col.GetComponent<Collider> ().tag == "shutter"){                       // to manage garage shtter anmation 
+		} else if(col.tag == "shutter"){                       // to manage garage shtter anmation 
 			print ("shuter");
 			// Turning the trigger off plays the shutter animation only once.
-			col.GetComponent<Collider> ().gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			garageShutter.GetComponent<Animation> ().Play ();
-		} else if(col.GetComponent<Collider> ().tag == "garageDes"){                         //to manage call gaerage dialog when car is parked
+		} else if(col.tag == "garageDes"){                         //to manage call gaerage dialog when car is parked
 			print ("shuter");
 			carDes.SetActive (false);
 			carControlls.SetActive (false);
@@ -273,12 +273,12 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 
 	}
 
-	IEnumerator addCharterScripttoTraficCar(int tag){
+	IEnumerator addCharterScripttoTraficCar(int trafficCarNumber){
 
 		yield return new WaitForSeconds (3);
-		// tag must be between 1 and traficCars.Length. The field defaults to an empty array, so
-		// the inspector has to fill it.
-		traficCars [(tag-1)].GetComponent<charterscript2> ().enabled = true;
+		// trafficCarNumber must be between 1 and traficCars.Length. The field defaults to an empty
+		// array, so the inspector has to fill it.
+		traficCars [(trafficCarNumber-1)].GetComponent<charterscript2> ().enabled = true;
 	}
 
 }
