@@ -37,11 +37,11 @@ public class DetectEnemyNum : MonoBehaviour
 		//	-- create raycast by defining its vector like up,forward,left,right direction 
 		Vector3 cast = transform.TransformDirection(Vector3.forward * 1.0f);
 
-		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), cast,Color.red);
+		Debug.DrawRay(transform.position+frontoffSets, cast,Color.red);
 
 		// Offsets are added in world axes, not turned with the player; the 1-unit cast matches the
 		// drawn ray.
-		if (Physics.Raycast(transform.position+new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), cast, out hit, 1.0f))
+		if (Physics.Raycast(transform.position+frontoffSets, cast, out hit, 1.0f))
 		{
 			if( hit.collider.tag=="ene1" ||
 			   hit.collider.tag=="ene2" ||

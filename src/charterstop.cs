@@ -47,13 +47,13 @@ public class charterstop : MonoBehaviour
 
 
 				Vector3 fwd = transform.TransformDirection (Vector3.forward);
-				Debug.DrawRay (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+				Debug.DrawRay (transform.position + frontoffSets, fwd, Color.red);
 		
 		
 				// The ray starts at the object's position, since frontoffSets is never assigned
 				// and stays zero, and reaches 3 units ahead. Anything hit that is not a marker
 				// keeps the vehicle moving.
-				if (Physics.Raycast (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 3)) {
+				if (Physics.Raycast (transform.position + frontoffSets, fwd, out hit, 3)) {
 						if (hit.collider.tag == "enemystop") {
 								
 

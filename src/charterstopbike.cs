@@ -45,12 +45,12 @@ public class charterstopbike : MonoBehaviour
 
 
 				Vector3 fwd = transform.TransformDirection (Vector3.forward);
-				Debug.DrawRay (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+				Debug.DrawRay (transform.position + frontoffSets, fwd, Color.red);
 		
 		
 				// The ray is 3 units long from the object's origin, because frontoffSets stays
 				// zero.
-				if (Physics.Raycast (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 3)) {
+				if (Physics.Raycast (transform.position + frontoffSets, fwd, out hit, 3)) {
 						if (hit.collider.tag == "enemystop") {
 								
 

@@ -25,9 +25,9 @@ public class leftRaycast : MonoBehaviour {
     void Update() {
         // Vector3.left * 13 gives the ray direction; the distance limit passed to Raycast below is
         // what caps the check at 13 units.
-        Vector3 fwd = transform.TransformDirection(Vector3.left * 13);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 13))
+        Vector3 side = transform.TransformDirection(Vector3.left * 13);
+        Debug.DrawRay(transform.position + frontoffSets, side, Color.red);
+        if (Physics.Raycast(transform.position + frontoffSets, side, out hit, 13))
         {
 
             if (hit.collider.tag == "crash")
@@ -46,11 +46,11 @@ public class leftRaycast : MonoBehaviour {
         {
             // The effect copies the helicopter's velocity and gets a random spin, so the wreck
             // keeps moving the way the helicopter was going.
-            GameObject g = (GameObject)Instantiate(Effect, heli.transform.position, heli.transform.rotation);
-            if (heli.GetComponent<Rigidbody>() && g.GetComponent<Rigidbody>())
+            GameObject wreck = (GameObject)Instantiate(Effect, heli.transform.position, heli.transform.rotation);
+            if (heli.GetComponent<Rigidbody>() && wreck.GetComponent<Rigidbody>())
             {
-                g.GetComponent<Rigidbody>().velocity = heli.GetComponent<Rigidbody>().velocity;
-                g.GetComponent<Rigidbody>().AddTorque(Random.rotation.eulerAngles * Random.Range(100, 2000));
+                wreck.GetComponent<Rigidbody>().velocity = heli.GetComponent<Rigidbody>().velocity;
+                wreck.GetComponent<Rigidbody>().AddTorque(Random.rotation.eulerAngles * Random.Range(100, 2000));
 
             }
         }

@@ -24,8 +24,8 @@ public class policeCarDetector : MonoBehaviour {
     void Update()
     {
         Vector3 fwd = transform.TransformDirection(Vector3.forward * 10);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 10))
+        Debug.DrawRay(transform.position + frontoffSets, fwd, Color.red);
+        if (Physics.Raycast(transform.position + frontoffSets, fwd, out hit, 10))
         {
 
 

@@ -26,9 +26,9 @@ public class rightRaycast : MonoBehaviour {
     void Update()
     {
         // The multiplier only sets the ray's drawn length; the range is the 13 passed to Raycast.
-        Vector3 fwd = transform.TransformDirection(Vector3.right * 13);
-        Debug.DrawRay(transform.position + new Vector3 (frontoffSets.x,frontoffSets.y,frontoffSets.z), fwd, Color.red);
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 13))
+        Vector3 side = transform.TransformDirection(Vector3.right * 13);
+        Debug.DrawRay(transform.position + frontoffSets, side, Color.red);
+        if (Physics.Raycast(transform.position + frontoffSets, side, out hit, 13))
         {
            
             if (hit.collider.tag == "crash")
@@ -44,12 +44,12 @@ public class rightRaycast : MonoBehaviour {
     {
         if (Effect && heli)
         {
-            GameObject g = (GameObject)Instantiate(Effect, heli.transform.position, heli.transform.rotation);
-            if (heli.GetComponent<Rigidbody>() && g.GetComponent<Rigidbody>())
+            GameObject wreck = (GameObject)Instantiate(Effect, heli.transform.position, heli.transform.rotation);
+            if (heli.GetComponent<Rigidbody>() && wreck.GetComponent<Rigidbody>())
             {
-                g.GetComponent<Rigidbody>().velocity = heli.GetComponent<Rigidbody>().velocity;
+                wreck.GetComponent<Rigidbody>().velocity = heli.GetComponent<Rigidbody>().velocity;
                 // Random.Range with ints returns 100 to 1999; the max is exclusive.
-                g.GetComponent<Rigidbody>().AddTorque(Random.rotation.eulerAngles * Random.Range(100, 2000));
+                wreck.GetComponent<Rigidbody>().AddTorque(Random.rotation.eulerAngles * Random.Range(100, 2000));
 
             }
         }
