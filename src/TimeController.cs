@@ -85,13 +85,13 @@ public class TimeController : MonoBehaviour {
 				print ("ho gya...");
 				aboutgunText.SetActive(false);
 				gunSelected = 1;
-				btn_gun1.GetComponent<BoxCollider>().enabled = false;;
+				btn_gun1.GetComponent<BoxCollider>().enabled = false;
 				btn_gun2.GetComponent<BoxCollider>().enabled = false;
 				btn_gun3.GetComponent<BoxCollider>().enabled = false;
 			}
 			// On any other scene the game is paused and a locked message is shown with Dia_exit.
 			if(hit.collider.gameObject==btn_gun1&&Application.loadedLevel!=4){
-				btn_gun1.GetComponent<BoxCollider>().enabled = false;;
+				btn_gun1.GetComponent<BoxCollider>().enabled = false;
 				btn_gun2.GetComponent<BoxCollider>().enabled = false;
 				btn_gun3.GetComponent<BoxCollider>().enabled = false;
 				aboutGun.text = "Used at the Level 2.";
@@ -100,13 +100,13 @@ public class TimeController : MonoBehaviour {
 			}
 			if(hit.collider.gameObject==btn_gun2&&Application.loadedLevel==9){
 				gunSelected = 2;
-				btn_gun1.GetComponent<BoxCollider>().enabled = false;;
+				btn_gun1.GetComponent<BoxCollider>().enabled = false;
 				btn_gun2.GetComponent<BoxCollider>().enabled = false;
 				btn_gun3.GetComponent<BoxCollider>().enabled = false;
 				aboutgunText.SetActive(false);
 			}
 			if(hit.collider.gameObject==btn_gun2&&Application.loadedLevel!=9){
-				btn_gun1.GetComponent<BoxCollider>().enabled = false;;
+				btn_gun1.GetComponent<BoxCollider>().enabled = false;
 				btn_gun2.GetComponent<BoxCollider>().enabled = false;
 				btn_gun3.GetComponent<BoxCollider>().enabled = false;
 				aboutGun.text = "Unlock at the Level 7.";
@@ -115,13 +115,13 @@ public class TimeController : MonoBehaviour {
 			}
 			if(hit.collider.gameObject==btn_gun3&&Application.loadedLevel==14){
 				gunSelected = 3;
-				btn_gun1.GetComponent<BoxCollider>().enabled = false;;
+				btn_gun1.GetComponent<BoxCollider>().enabled = false;
 				btn_gun2.GetComponent<BoxCollider>().enabled = false;
 				btn_gun3.GetComponent<BoxCollider>().enabled = false;
 				aboutgunText.SetActive(false);
 			}
 			if(hit.collider.gameObject==btn_gun3&&Application.loadedLevel!=14){
-				btn_gun1.GetComponent<BoxCollider>().enabled = false;;
+				btn_gun1.GetComponent<BoxCollider>().enabled = false;
 				btn_gun2.GetComponent<BoxCollider>().enabled = false;
 				btn_gun3.GetComponent<BoxCollider>().enabled = false;
 				aboutGun.text = "Unlock at the Level 12.";
@@ -163,7 +163,7 @@ public class TimeController : MonoBehaviour {
 		Btn_Sniper.SetActive (false);
 		Btn_Character.SetActive (true);
 		// The sniper is moved to sniperY before it is activated.
-		sniper.transform.position = new Vector3 (sniperY.transform.position.x,sniperY.transform.position.y,sniperY.transform.position.z);
+		sniper.transform.position = sniperY.transform.position;
 		Character.SetActive (false);
 		joyStick.SetActive (false);
 		sniper.SetActive (true);

@@ -81,7 +81,7 @@ public class carLeaver : MonoBehaviour {
 		if (carPicker.carTag == 1) {
 			// The player is moved first because the dummy's height is taken from the player's new
 			// y, not the car's. With the player at y 10, dummyCar1 sits at 11.43.
-			player.transform.position = new Vector3 (playerCube1.transform.position.x,playerCube1.transform.position.y,playerCube1.transform.position.z);
+			player.transform.position = playerCube1.transform.position;
 			dummyCar1.transform.position = new Vector3 (car1.transform.position.x,player.transform.position.y+1.43f,car1.transform.position.z);
 			dummyCar1.transform.rotation = car1.transform.rotation;
 				// The dummy takes the real car's x, z and rotation, so it stands where the car
@@ -109,7 +109,7 @@ public class carLeaver : MonoBehaviour {
 
 		}
 		if (carPicker.carTag == 2) {
-				player.transform.position = new Vector3 (playerCube2.transform.position.x,playerCube2.transform.position.y,playerCube2.transform.position.z);
+				player.transform.position = playerCube2.transform.position;
 
 			// Offset of 0.737 for car 2, against 1.43 for car 1. Each dummy model has its own
 			// offset.
@@ -135,7 +135,7 @@ public class carLeaver : MonoBehaviour {
 		}
 			
 		if (carPicker.carTag == 3) {
-				player.transform.position =  new Vector3 (playerCube3.transform.position.x,playerCube3.transform.position.y,playerCube3.transform.position.z);
+				player.transform.position =  playerCube3.transform.position;
 
 			dummyCar3.transform.position = new Vector3 (car3.transform.position.x,player.transform.position.y+0.737f,car3.transform.position.z);
 			dummyCar3.transform.rotation = car3.transform.rotation;
@@ -158,7 +158,7 @@ public class carLeaver : MonoBehaviour {
 		}
 
 		if (carPicker.carTag == 4) {
-				player.transform.position =  new Vector3 (playerCube4.transform.position.x,playerCube4.transform.position.y,playerCube4.transform.position.z);
+				player.transform.position =  playerCube4.transform.position;
 			// Car 4 uses an offset of 0.797.
 			dummyCar4.transform.position = new Vector3 (car4.transform.position.x,player.transform.position.y+0.797f,car4.transform.position.z);
 			dummyCar4.transform.rotation = car4.transform.rotation;

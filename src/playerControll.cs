@@ -171,7 +171,7 @@ public class playerControll : MonoBehaviour {
             btn_character.SetActive(true);
             // The sniper view is placed where the walking player stands before the player is
             // hidden.
-            sniper.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
+            sniper.transform.position = gameObject.transform.position;
             gameObject.SetActive(false);
             joyStick.SetActive(false);
             
