@@ -6,7 +6,6 @@ using System.Collections;
 /// flashes the blood screen.
 /// </summary>
 public class HealthBar : MonoBehaviour {
-    Vector3 zz;
     public GameObject btnhealth;
     public static bool healthButtonReady;
     public GameObject bloodscreen;
@@ -125,18 +124,16 @@ public class HealthBar : MonoBehaviour {
                 StartCoroutine("c_bloodscreen");
                 bloodchecker = true;
             }
-            zz = this.transform.localScale;
-
             healthButtonReady = true;
 
 
 
             // Past zero the bar hides itself and barstop tells others the player is dead; the
             // disabled object stops updating.
-            if (zz.x < 0.000000f)
+            if (this.transform.localScale.x < 0.000000f)
             {
                 barstop = true;
-                transform.gameObject.SetActive(false);
+                gameObject.SetActive(false);
 
                 print("ok");
 

@@ -16,7 +16,7 @@ public class MainMenuButtonScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-        cam = this.transform.GetComponent<Camera>();
+        cam = GetComponent<Camera>();
         
         // WaitForSeconds runs on scaled time, so a timeScale of 0 left by an earlier scene would
         // stop the button coroutines from ever finishing.
@@ -57,7 +57,7 @@ public class MainMenuButtonScript : MonoBehaviour {
             if (Physics.Raycast(ray, out hit))
             {
                 // The click sound plays for any collider hit, not just the three buttons.
-                aSource.GetComponent<AudioSource>().PlayOneShot(buttonClick);
+                aSource.PlayOneShot(buttonClick);
                 
                 // Check if the hit object is your button
                 if (hit.collider.gameObject == playButton)
@@ -94,12 +94,12 @@ public class MainMenuButtonScript : MonoBehaviour {
         Application.LoadLevel(Application.loadedLevel + 2);
     }
 
-    IEnumerator ChangeButtonState(GameObject gob)
+    IEnumerator ChangeButtonState(GameObject button)
     {
         // At 0.2 s this runs before the 0.5 s level load, so the play button turns white again
         // before the scene changes.
         yield return new WaitForSeconds(0.2f);
-            gob.GetComponent<SpriteRenderer>().color = Color.white;
+            button.GetComponent<SpriteRenderer>().color = Color.white;
     }
 
 }
