@@ -34,7 +34,7 @@ public class FailureBar : MonoBehaviour {
     }
     IEnumerator lvlfailed() {
         yield return new WaitForSeconds(0.1f);
-        GameObject.FindWithTag("MainCamera").gameObject.GetComponent<GameDialogs>().Dia_Failed();
+        GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Failed();
         // The dialog opens before time is frozen; WaitForSeconds then no longer advances.
         Time.timeScale = 0;
     

@@ -63,17 +63,17 @@ public class charterstop : MonoBehaviour
 								// once.
 								if(Application.loadedLevel == 150)
 								{
-								transform.gameObject.SetActive(false);
+								gameObject.SetActive(false);
 								hammer.GetComponent<charterstop>().enabled = true;
 								}
 								else
 								{
-								transform.gameObject.GetComponent<LookAtTarget> ().enabled = true;
+								gameObject.GetComponent<LookAtTarget> ().enabled = true;
 								transform.GetComponent<Animation> ().CrossFade ("attack");
-								transform.gameObject.GetComponent<gunparticles> ().enabled = true;
-								transform.gameObject.GetComponent<AudioSource> ().enabled = true;
+								gameObject.GetComponent<gunparticles> ().enabled = true;
+								gameObject.GetComponent<AudioSource> ().enabled = true;
 								lifeBarChecker = true;
-								transform.gameObject.GetComponent<charterstop> ().enabled = false;
+								gameObject.GetComponent<charterstop> ().enabled = false;
 							}
 
 						} else {

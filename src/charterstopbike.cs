@@ -58,7 +58,7 @@ public class charterstopbike : MonoBehaviour
 
 								// Once disabled, Update no longer runs, so the bike stays where it
 								// stopped.
-								transform.gameObject.GetComponent<charterstopbike> ().enabled = false;
+								gameObject.GetComponent<charterstopbike> ().enabled = false;
 
 
 						} else {

@@ -41,7 +41,7 @@ GetComponent<AudioSource> ().clip = blast;
 			GetComponent<AudioSource> ().PlayOneShot (blast);
 		geernadestart = false;
 			yield return new WaitForSeconds(1.5f);
-			transform.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 
 
 

@@ -241,7 +241,7 @@ if(Application.loadedLevel == 9)
 	{
 		bloodscreen.SetActive (false);
 		yield return new WaitForSeconds (0.2f);
-		maincamera.gameObject.GetComponent<GameDialogs>().Dia_Failed();
+		maincamera.GetComponent<GameDialogs>().Dia_Failed();
 		// The wait runs before timeScale is set to 0. WaitForSeconds uses scaled time, so any
 		// delay after this point would never finish.
 		Time.timeScale = 0;
@@ -255,7 +255,7 @@ if(Application.loadedLevel == 9)
 		bullet.gameObject.SetActive (false);
 		bloodscreen.SetActive (false);
 		print ("complete");
-		maincamera.gameObject.GetComponent<GameDialogs>().Dia_Success();
+		maincamera.GetComponent<GameDialogs>().Dia_Success();
 		Time.timeScale = 0;
 		barstop = true;
 	}
@@ -265,7 +265,7 @@ if(Application.loadedLevel == 9)
 		yield return new WaitForSeconds(0.2f);
 		bullet.gameObject.SetActive(false);
 		GameDialogs.refillChecker = false;
-		maincamera.gameObject.GetComponent<GameDialogs>().Dia_refill(true);
+		maincamera.GetComponent<GameDialogs>().Dia_refill(true);
 		Time.timeScale = 0;
     }
 	
@@ -279,15 +279,15 @@ if(Application.loadedLevel == 9)
 	IEnumerator tankIns()
 	{
 		yield return new WaitForSeconds(2f);
-		maincamera.gameObject.GetComponent<GameDialogs>().tankIns(true);
+		maincamera.GetComponent<GameDialogs>().tankIns(true);
 		Time.timeScale = 0;
 	}
 	
 	IEnumerator tankins2()
 	{
 		yield return new WaitForSeconds(0.1f);
-		maincamera.gameObject.GetComponent<TimeController> ().enabled = false;
-		maincamera.gameObject.GetComponent<GameDialogs>().tankIns(true);
+		maincamera.GetComponent<TimeController> ().enabled = false;
+		maincamera.GetComponent<GameDialogs>().tankIns(true);
 		Time.timeScale = 0;
 	}
 }
