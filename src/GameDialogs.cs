@@ -155,8 +155,7 @@ public class GameDialogs : MonoBehaviour
 			if(PlayerPrefs.GetInt("LevelOpen") < (Application.loadedLevel)-1){
 				PlayerPrefs.SetInt("LevelOpen",(Application.loadedLevel)-1) ;
 			}
-			int openedtwo = PlayerPrefs.GetInt("LevelOpen");
-						print("LevelOpen..... = " + openedtwo);
+						print("LevelOpen..... = " + PlayerPrefs.GetInt("LevelOpen"));
 		}
 		public void Dia_Failed ()  
 		{
@@ -170,37 +169,37 @@ public class GameDialogs : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// a = true shows the pause dialog and hides the controls; false does the reverse. Both
+		/// show = true shows the pause dialog and hides the controls; false does the reverse. Both
 		/// paths stop time and mute audio.
 		/// </summary>
-		public void Dia_Paused (bool a)  
+		public void Dia_Paused (bool show)  
 		{
 		AudioListener.volume =0;
 			HealthBar.gamepaused=true;
 			Time.timeScale = 0;
 			
 
-			paused.SetActive (a);	
-			allBG.SetActive (a);	
-			DisableVehControls (!a);
+			paused.SetActive (show);	
+			allBG.SetActive (show);	
+			DisableVehControls (!show);
 		}
-    public void Dia_refill(bool a)
+    public void Dia_refill(bool show)
     {
 		HealthBar.gamepaused=true;
 		Time.timeScale = 0;
 
-        refill.SetActive(a);
-        allBG.SetActive(a);
-        DisableVehControls(!a);
+        refill.SetActive(show);
+        allBG.SetActive(show);
+        DisableVehControls(!show);
     }
-    public void tankIns(bool a)
+    public void tankIns(bool show)
     {
 		HealthBar.gamepaused=true;
 		Time.timeScale = 0;
 
-        tank_ins.SetActive(a);
-        allBG.SetActive(a);
-        DisableVehControls(!a);
+        tank_ins.SetActive(show);
+        allBG.SetActive(show);
+        DisableVehControls(!show);
     }
 
 		public void Dia_GameOver ()
@@ -226,80 +225,80 @@ public class GameDialogs : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// a = true restores controls and false hides them. Which controls change depends on the
+		/// show = true restores controls and false hides them. Which controls change depends on the
 		/// scene index and TimeController's car, sniper and heli flags. The kick control is always
 		/// hidden.
 		/// </summary>
-		public void DisableVehControls (bool a)
+		public void DisableVehControls (bool show)
 		{
 
 	if (Application.loadedLevel == 3 || Application.loadedLevel == 4 || Application.loadedLevel == 8 || Application.loadedLevel == 13 
 			|| Application.loadedLevel == 9 || Application.loadedLevel == 14) {
 				if (!TimeController.isCar) {
 					if (!TimeController.isSniper) {
-						fighter.GetComponent<RadarSystem>().enabled=a;
-						racepad.SetActive (a);
+						fighter.GetComponent<RadarSystem>().enabled=show;
+						racepad.SetActive (show);
 						if (Application.loadedLevel == 3 || Application.loadedLevel == 8 || Application.loadedLevel == 13) {
-							btn_Punch.SetActive (a);
+							btn_Punch.SetActive (show);
 						} else {
 							// The sniper button comes back only if a gun was picked.
 							if (TimeController.gunIsSelected) {
-								btn_Sniper.SetActive (a);
+								btn_Sniper.SetActive (show);
 							}
 						}
 					} else if (TimeController.isSniper) {
-						player.SetActive (a);
-						btn_Character.SetActive (a);
+						player.SetActive (show);
+						btn_Character.SetActive (show);
 					}
 				} else if (TimeController.isCar) {
 				// When isCar is set, carPicker.selectedCar must be non-null here.
-				carPicker.selectedCar.GetComponent<RadarSystem>().enabled=a;
-					btn_Car.SetActive (a);
-					carcontroll.SetActive(a);
+				carPicker.selectedCar.GetComponent<RadarSystem>().enabled=show;
+					btn_Car.SetActive (show);
+					carcontroll.SetActive(show);
 		}
 		}else if (Application.loadedLevel == 5 || Application.loadedLevel == 10 || Application.loadedLevel == 15) {
 				if (TimeController.isCar) {
-				carPicker.selectedCar.GetComponent<RadarSystem>().enabled=a;
-					btn_Car.SetActive (a);
-				carcontroll.SetActive(a);
+				carPicker.selectedCar.GetComponent<RadarSystem>().enabled=show;
+					btn_Car.SetActive (show);
+				carcontroll.SetActive(show);
 				}else if (!TimeController.isCar) {
 					if (!TimeController.isHeli) {
 						if (!TimeController.isSniper) {
-							fighter.GetComponent<RadarSystem>().enabled=a;
-							racepad.SetActive (a);
+							fighter.GetComponent<RadarSystem>().enabled=show;
+							racepad.SetActive (show);
 						} else if (TimeController.isSniper) {
-							player.SetActive (a);
-							btn_Character.SetActive (a);
+							player.SetActive (show);
+							btn_Character.SetActive (show);
 						}
 					} else if (TimeController.isHeli) {
-						heliJoy1.SetActive (a);
-						heliJoy2.SetActive (a);
+						heliJoy1.SetActive (show);
+						heliJoy2.SetActive (show);
 					}
 				}
 			} else if (Application.loadedLevel == 6 || Application.loadedLevel == 7 || Application.loadedLevel == 11 || Application.loadedLevel == 16 || Application.loadedLevel == 12 || Application.loadedLevel == 17) {
 				if (!TimeController.isCar) {
 					if (!TimeController.isSniper) {
-						fighter.GetComponent<RadarSystem>().enabled=a;
-						racepad.SetActive (a);
-						btn_Sniper.SetActive (a);
+						fighter.GetComponent<RadarSystem>().enabled=show;
+						racepad.SetActive (show);
+						btn_Sniper.SetActive (show);
 					} else if (TimeController.isSniper) {
-						player.SetActive (a);
-						btn_Character.SetActive (a);
+						player.SetActive (show);
+						btn_Character.SetActive (show);
 					}
 				} else if (TimeController.isCar) {
-				carPicker.selectedCar.GetComponent<RadarSystem>().enabled = a;
-					btn_Car.SetActive (a);
-				carcontroll.SetActive(a);
+				carPicker.selectedCar.GetComponent<RadarSystem>().enabled = show;
+					btn_Car.SetActive (show);
+				carcontroll.SetActive(show);
 				}
 			}
-		gearpad.SetActive (a);
+		gearpad.SetActive (show);
 		kick.SetActive (false);
-		gun1.SetActive (a);
-		gun2.SetActive (a);
-		gun3.SetActive (a);
-		gun4.SetActive (a);
+		gun1.SetActive (show);
+		gun2.SetActive (show);
+		gun3.SetActive (show);
+		gun4.SetActive (show);
 		playerhealth.barstop = true;
-		boxparent.SetActive (a);
+		boxparent.SetActive (show);
 		}
 		public void Btn_Main ()
 		{
