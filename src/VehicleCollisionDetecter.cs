@@ -193,7 +193,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 			}
 			// From here on the car is frozen and the player continues on foot at playerCube's
 			// position.
-			playerControll.puaseHandler = true;
+			playerControll.pauseHandler = true;
 			carArrow.SetActive (false);
 			playerHearts.SetActive (false);
 

@@ -23,12 +23,12 @@ public class playerControll : MonoBehaviour {
     /// </summary>
     public static bool gunCanSelectable;
     // Use this for initialization
-    public static bool puaseHandler = true;
+    public static bool pauseHandler = true;
 	void Start () 
     {
         // Statics outlive a scene load, so they are reset here; gunSelected 0 means no pending gun
         // animation.
-        puaseHandler = true;
+        pauseHandler = true;
         gunCanSelectable = false;
         TimeController.gunSelected = 0;
     }
@@ -119,7 +119,7 @@ public class playerControll : MonoBehaviour {
             }
             carArrow.SetActive(true);
             carCamera.SetActive(true);
-            puaseHandler = false;
+            pauseHandler = false;
             playerHearts.SetActive(true);
             collissionDetecter.SetActive(false);
             // Disabling this object stops its Update, but the rest of this block still runs in the
